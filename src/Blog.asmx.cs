@@ -59,7 +59,7 @@ namespace Blog
       var aDoc = System.Xml.Linq.XDocument.Load(Server.MapPath("~/App_Data/Blog.xml"));
       Application.UnLock();
 
-      var entries = aDoc.XPathSelectElements("/blog/entry").OrderBy(
+      var entries = aDoc.XPathSelectElements("/blog/entry").OrderByDescending(
           node => DateTime.Parse(node.Attribute("created").Value)).Select(
           node => 
             new BlogEntry {
@@ -81,7 +81,7 @@ namespace Blog
       Application.UnLock();  
       var titles = aDoc.XPathSelectElements("/blog/entry").Where(
             node => (author == null) || (author == node.Element("author").Value)
-         ).OrderBy(
+         ).OrderByDescending(
           node => DateTime.Parse(node.Attribute("created").Value)).Select(
             node => node.Element("title").Value);
       return titles.Take(maxCount).ToList();

@@ -55,6 +55,15 @@ namespace Blog
 
     protected void Page_Load(object sender, EventArgs e)
     {
+      if (!IsPostBack && Session["Culture"] != null)
+        uiLanguageSelect.SelectedValue = Session["Culture"].ToString();
+    }
+
+    // the culture is applied before the page's events run, so the page is loaded again
+    protected void HandleLanguageSelect(object sender, EventArgs e)
+    {
+      Session["Culture"] = uiLanguageSelect.SelectedValue;
+      Response.Redirect(Request.RawUrl);
     }
 
     protected void HandleResetUserName(object sender, EventArgs e) 

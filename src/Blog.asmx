@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="Blog.asmx.cs" Class="Blog.Blog" %>
