@@ -13,7 +13,7 @@ namespace Blog
 
     if (Request.Params["title"] != null)
     {
-      entry = mBlog.getEntryByTitle(Server.UrlDecode(Request.Params["title"]));
+      entry = mBlog.getEntryByTitle(Request.Params["title"]);
     }
 
     if (entry != null)

@@ -39,7 +39,7 @@ public class Site : IDisposable
 
     public void Dispose()
     {
-        host.Kill(true);
+        Run("kill", host.Id.ToString());
         host.WaitForExit();
         Directory.Delete(site, true);
     }

@@ -22,12 +22,12 @@ public class SiteTests : IClassFixture<Site>
     public void MenusLinkEachAuthorsTitlesAndTheLatestTitles()
     {
         visitor.AddEntry("Menu Ann", "Ann's post", "Text");
-        visitor.AddEntry("Menu Ben", "Ben &amp; co", "Text", "2029-01-01T12:00:00");
+        visitor.AddEntry("Menu Ben", "Ben + co", "Text", "2029-01-01T12:00:00");
         var page = visitor.Get("Default.aspx");
         Assert.Matches(@"(?s)uiAuthorMenu_(\d+)l"">Menu Ann</a>.*?href=""ReadEntry.aspx\?title=Ann%27s\+post"" \S+ id=""ctl00_uiAuthorMenu_\1_0l""", page);
-        Assert.Contains(@"href=""ReadEntry.aspx?title=Ben+%26+co"" class=""ctl00_uiLatestMenu_1""", page);
+        Assert.Contains(@"href=""ReadEntry.aspx?title=Ben+%2b+co"" class=""ctl00_uiLatestMenu_1""", page);
         Assert.Contains(@"href=""NewEntry.aspx""", page);
-        Assert.Contains(@"uiTitle"">Ben &amp; co</h1>", visitor.Get("ReadEntry.aspx?title=Ben+%26+co"));
+        Assert.Contains(@"uiTitle"">Ben + co</h1>", visitor.Get("ReadEntry.aspx?title=Ben+%2b+co"));
     }
 
     [Fact]
