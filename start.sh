@@ -1,12 +1,13 @@
 #!/usr/bin/env bash
 # Serves the site on http://127.0.0.1:$PORT/ (8080 by default): nginx in front of fastcgi-mono-server4,
-# both in the foreground with their files in a scratch folder. SITE names the folder served (src/ by default).
+# both in the foreground with their files in a scratch folder. SITE names a built copy to serve
+# instead of src/, which is built (incrementally) first.
 # Ctrl-C stops both.
 set -eu
 here=$(cd "$(dirname "$0")" && pwd)
 port=${PORT:-8080}
 site=$(cd "${SITE:-$here/src}" && pwd)
-[ -f "$site/bin/Blog.dll" ] || dotnet build "$here/src" >&2
+[ -n "${SITE:-}" ] || dotnet build -nologo -v q "$here/src" >&2
 scratch=$(mktemp -d)
 trap 'kill $(jobs -p) 2>/dev/null; wait; rm -rf "$scratch"' EXIT
 cat > "$scratch/nginx.conf" <<CONF
