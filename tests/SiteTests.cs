@@ -23,6 +23,7 @@ public class SiteTests : IClassFixture<Site>
     {
         visitor.AddEntry("Menu Ann", "Ann's post", "Text");
         visitor.AddEntry("Menu Ben", "Ben + co", "Text", "2029-01-01T12:00:00");
+        for (var day = 10; day <= 20; day++) visitor.AddEntry("Menu Old", $"Old {day}", "Text", $"2001-01-{day}T12:00:00");
         var page = visitor.Get("Default.aspx");
         Assert.Matches(@"(?s)uiAuthorMenu_(\d+)l"">Menu Ann</a>.*?href=""ReadEntry.aspx\?title=Ann%27s\+post"" \S+ id=""ctl00_uiAuthorMenu_\1_0l""", page);
         Assert.Contains(@"href=""ReadEntry.aspx?title=Ben+%2b+co"" class=""ctl00_uiLatestMenu_1""", page);
