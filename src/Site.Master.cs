@@ -28,10 +28,9 @@ namespace Blog
 
         foreach(string title in titles)
         {
-          string titleCopy = title;
-          MenuItem titleMenuItem = new MenuItem(titleCopy);
+          MenuItem titleMenuItem = new MenuItem(title);
           titleMenuItem.NavigateUrl = string.Format(
-              "~/ReadEntry.aspx?title={0}", Server.UrlEncode(titleCopy));
+              "~/ReadEntry.aspx?title={0}", Server.UrlEncode(title));
           menuItem.ChildItems.Add(titleMenuItem);
         }
       }
@@ -39,10 +38,9 @@ namespace Blog
       List<String> latest = blog.GetTitles(10, null);
       foreach(string title in latest)
       {
-  string titleCopy = title;
-        MenuItem menuItem = new MenuItem(titleCopy);
+        MenuItem menuItem = new MenuItem(title);
         menuItem.NavigateUrl = string.Format(
-            "~/ReadEntry.aspx?title={0}", Server.UrlEncode(titleCopy));
+            "~/ReadEntry.aspx?title={0}", Server.UrlEncode(title));
         uiLatestMenu.Items.Add(menuItem);
       }
 
